@@ -1,0 +1,2 @@
+// Stand-in for Unity's UI module, which ShootScript only names.
+namespace UnityEngine.UI { }
