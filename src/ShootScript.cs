@@ -40,12 +40,10 @@ public class ShootScript : MonoBehaviour
     {
         RotateWeapon();
 
-        // shootParent is turned only after Shoot, so a shot fired this frame uses positions from
-        // before this frame's turn.
-        Shoot();
-
         //significa que quando a arma virar, a game object ligado aos pontos de origem do tiro e do projétil também irá virar.
         shootParent.eulerAngles = new Vector3(0, 0, weaponRotation.Angle);
+
+        Shoot();
 
     }
 
