@@ -79,7 +79,7 @@ public class ShootScript : MonoBehaviour
         if (Input.GetMouseButtonUp(0))
         {
             audioSource.PlayOneShot(shootSound);//executa o áudio de disparo
-            GameObject go = Instantiate(bullet, shootSpawn.position, Quaternion.identity) as GameObject; //chama o asset que será disparado das coordenadas do ponto de origem do tiro
+            GameObject go = Instantiate(bullet, shootSpawn.position, Quaternion.identity); //chama o asset que será disparado das coordenadas do ponto de origem do tiro
 
             LookAt2D(go.transform); //faz o asset virar para pelo método LookAT2D para que ele dispare do mesmo poscionamento que a arma
 

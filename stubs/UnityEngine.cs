@@ -52,14 +52,14 @@ public class Object
 {
     public string name { get; set; }
 
-    public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+    public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
     {
         var copy = new GameObject(original.name + "(Clone)");
         copy.transform.position = position;
         copy.transform.rotation = rotation;
-        foreach (var component in ((GameObject)original).components)
+        foreach (var component in (original as GameObject).components)
             copy.Add((Component)component.MemberwiseClone());
-        return copy;
+        return copy as T;
     }
 }
 
