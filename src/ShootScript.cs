@@ -94,7 +94,7 @@ public class ShootScript : MonoBehaviour
     void LookAt2D(Transform objToRotate)
     {
         float z = Mathf.Atan2(Camera.main.ScreenToWorldPoint(Input.mousePosition).y - objToRotate.position.y, Camera.main.ScreenToWorldPoint(Input.mousePosition).x - objToRotate.position.x); // pega a coordenada do mouse em relaçãoao asset chamado e retorna esse ângulo e armazena na variável z
-        float angle = (180 / Mathf.PI) * z;//faz o cálculo para converter o ângulo anterior para um tipo de ângulo no qual a unity aceita
+        float angle = Mathf.Rad2Deg * z;//faz o cálculo para converter o ângulo anterior para um tipo de ângulo no qual a unity aceita
         objToRotate.rotation = Quaternion.Euler(0, 0, angle);// Faz a rotação  
 
         Vector3 angles = objToRotate.eulerAngles; //faz com que o asset rotacionado armazene essa posição para poder fazer o bloqueio de posição do asset
